@@ -1,0 +1,7 @@
+public class GameController
+{
+    public UIController uiController;
+    public AchievementManager achievementManager;
+    public StoreManager storeManager;
+    public SoundController soundController;
+}

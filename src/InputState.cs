@@ -1,0 +1,4 @@
+public class InputState
+{
+    public bool fireHold, grenadeHold;
+}

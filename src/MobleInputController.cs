@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MobleInputController : MonoBehaviour
+{
+    public InputState input = new InputState();
+}
