@@ -117,6 +117,7 @@ public class UIController : MonoBehaviour
         // The armour slider's range comes from the selected pack's entry in armourPackItemCount,
         // offset by 100.
         Armour.maxValue = Singleton<GameController>.Instance.storeManager.armourPackItemCount[index] - 100;
+        Armour.value = Armour.maxValue;
         isArmourActivated = true;
     }
     public void FireButtonDown()

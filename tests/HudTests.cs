@@ -44,10 +44,12 @@ public class HudTests
     public void ArmourTakesHitsUntilEmpty()
     {
         PlayerPrefs.SetInt("SelectedArmour", 1);
-        var hud = Run("UpdateHealth 70 0", "ActivateArmour", "UpdateHealth 0 60", "UpdateHealth 0 50", "UpdateHealth 20 0");
+        var hud = Run("UpdateHealth 70 0", "ActivateArmour", "UpdateHealth 0 60", "UpdateHealth 0 50", "UpdateHealth 20 0",
+            "ActivateArmour", "UpdateHealth 0 30");
         Shows(hud[3], "Health: 70 (0..100)  Armour: 40 (0..100)", "ArmourParent: shown");
         Shows(hud[4], "ArmourParent: hidden");
         Shows(hud[5], "Health: 20 ");
+        Shows(hud[7], "Armour: 70 ", "ArmourParent: shown");
     }
 
     [Fact]
