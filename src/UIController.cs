@@ -10,7 +10,7 @@ public class UIController : MonoBehaviour
     public GameObject LevelFailed, LevelCompleted, PausedScreen, EndlessModeResult, HUD;
 
     private MobleInputController mobileinput;
-    private WeaponBehavior weaponBehaviours;
+    private WeaponBehavior weaponBehavior;
 
     //compaign modes 
     public Text zombiesCount, zombieAnimalsCount, bigZombiesCount, enemiesCount;
@@ -46,7 +46,7 @@ public class UIController : MonoBehaviour
     void Start()
     {
         mobileinput = FindObjectOfType<MobleInputController>();
-        weaponBehaviours = FindObjectOfType<WeaponBehavior>();
+        weaponBehavior = FindObjectOfType<WeaponBehavior>();
         // With no saved grenade count, play starts with 3.
         grenadeCount = PlayerPrefs.GetInt("Grenades", 3);
         UpdateGrenadesCount();
