@@ -75,7 +75,7 @@ public class UIController : MonoBehaviour
             if (Armour.value <= 0)
             {
                 isArmourActivated = false;
-                ArmourParent.gameObject.SetActive(false);
+                ArmourParent.SetActive(false);
             }
         }
     }
@@ -112,7 +112,7 @@ public class UIController : MonoBehaviour
         if (isArmourActivated)
             return;
         var index = Singleton<GameController>.Instance.storeManager.GetSelectedArmour();
-        ArmourParent.gameObject.SetActive(true);
+        ArmourParent.SetActive(true);
         Armour.minValue = 0;
         // The armour slider's range comes from the selected pack's entry in armourPackItemCount,
         // offset by 100.
@@ -251,7 +251,7 @@ public class UIController : MonoBehaviour
             Singleton<GameController>.Instance.soundController.PlayGameComplete();
         // Firing stops and the HUD hides at once. The result panel appears after 2 seconds.
         StopUserInteractionWithPlayer();
-        HUD.gameObject.SetActive(false);
+        HUD.SetActive(false);
         yield return new WaitForSeconds(2);
         LevelCompleted.SetActive(true);
         yield return new WaitForSeconds(1);
@@ -270,7 +270,7 @@ public class UIController : MonoBehaviour
         if (Singleton<GameController>.Instance.soundController)
             Singleton<GameController>.Instance.soundController.PlayGameOver();
         StopUserInteractionWithPlayer();
-        HUD.gameObject.SetActive(false);
+        HUD.SetActive(false);
         yield return new WaitForSeconds(2);
         LevelFailed.SetActive(true);
     }

@@ -37,7 +37,6 @@ namespace UnityEngine
     {
         public GameObject(string name) => this.name = name;
 
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         public void SetActive(bool value) => activeSelf = value;
